@@ -32,8 +32,8 @@ public class GameController : MonoBehaviour
     public void addScore(int step)
     {
 
-        // This leaves the score unchanged, so a miss at zero still takes it to -5.
-        if (scoreInt == 0 && step < 0) { scoreInt = 0; }
+        // A miss at zero keeps the score at 0.
+        if (scoreInt == 0 && step < 0) { return; }
 
         scoreInt += step;
 

@@ -47,6 +47,7 @@ public class GameTests
         Play(110);
         GameController over = Game;
         Assert.True(over.gameOverUI.activeSelf);
+        Assert.Equal(0, over.scoreInt);
         Assert.Equal(0, Time.timeScale);
         Input.keyDown = KeyCode.Space;
         Play(1);
