@@ -23,7 +23,7 @@ public class CreateBall : MonoBehaviour
         {
             // Spawns at a random x in [-12, 12) along the fixed top edge y = 11.5; the timer
             // restarts only after a spawn.
-            GameObject go = Instantiate(ballPrefab, new Vector3( UnityEngine.Random.Range(-maxX, maxX), intiY, 0), Quaternion.identity) as GameObject;
+            Instantiate(ballPrefab, new Vector3( UnityEngine.Random.Range(-maxX, maxX), intiY, 0), Quaternion.identity);
             curTime = 0;
         }
 

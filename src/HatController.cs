@@ -33,9 +33,9 @@ public class HatController : MonoBehaviour
             Destroy(collision.gameObject);
 
             // Effect is parented to the hat so it follows it, and is removed after 2 seconds.
-            GameObject go = Instantiate(effect, transform) as GameObject;
+            GameObject go = Instantiate(effect, transform);
             go.transform.localPosition = new Vector3(0, 0, 0);
-            Destroy(go.gameObject,2);
+            Destroy(go,2);
 
             GameController.instance.addScore(5);
         }

@@ -27,7 +27,6 @@ namespace UnityEngine
         public Transform transform = new();
         public List<Component> components = new();
         public float destroyAt = float.MaxValue;
-        public GameObject gameObject => this;
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
         public GameObject(params Component[] added)
