@@ -4,7 +4,7 @@ using UnityEngine;
 public class CreateBall : MonoBehaviour
 {
     private float maxX = 12;
-    private float intiY = 11.5f;
+    private float initY = 11.5f;
     public GameObject ballPrefab;
 
     public float interval = 1;
@@ -23,7 +23,7 @@ public class CreateBall : MonoBehaviour
         {
             // Spawns at a random x in [-12, 12) along the fixed top edge y = 11.5; the timer
             // restarts only after a spawn.
-            Instantiate(ballPrefab, new Vector3( UnityEngine.Random.Range(-maxX, maxX), intiY, 0), Quaternion.identity);
+            Instantiate(ballPrefab, new Vector3( UnityEngine.Random.Range(-maxX, maxX), initY, 0), Quaternion.identity);
             curTime = 0;
         }
 
