@@ -10,7 +10,6 @@ public class CreateBall : MonoBehaviour
     public float interval = 1;
     public float curTime;
 
-    GameController gc;
     void Start()
     {
 
