@@ -25,7 +25,9 @@ public class HatController : MonoBehaviour
     float moveTo = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
     // 在范围内随鼠标在 X 轴上移动
     rb.MovePosition(new Vector3 (Mathf.Clamp(moveTo,-xMax, xMax), -6.5f, 0));
-  }private void OnTriggerEnter2D(Collider2D collision) {
+  }
+
+  private void OnTriggerEnter2D(Collider2D collision) {
 
         if (collision.tag == "Ball")
         {
